@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.OleDb;
-using Note.Common;
 using Note.Model;
 
 namespace Note
