@@ -107,7 +107,7 @@ namespace System.Data.OleDb
             if (!m.Success)
                 throw new InvalidOperationException("Not understood: " + CommandText);
             int next = 0;
-            string filter = Regex.Replace(m.Groups[2].Value, @"\?|'[^']*'", p => p.Value == "?" ? Literal(Parameters[next++].Value) : p.Value);
+            string filter = Regex.Replace(m.Groups[2].Value, @"\?", p => Literal(Parameters[next++].Value));
             DataTable table = Table(m.Groups[1].Value);
             DataTable result = table.Clone();
             foreach (DataRow row in table.Select(filter, m.Groups[3].Value))
@@ -119,8 +119,6 @@ namespace System.Data.OleDb
         {
             if (value is string s)
                 return "'" + s.Replace("'", "''") + "'";
-            if (value is DateTime d)
-                return "#" + d.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "#";
             return Convert.ToString(value, CultureInfo.InvariantCulture);
         }
     }

@@ -50,7 +50,7 @@ namespace Note.Tests
         [InlineData("xtsExit")]
         public void R5_CloseAndExitEndTheProcess(string item)
         {
-            var start = new ProcessStartInfo("mono", "Note.Tests.exe " + item) { UseShellExecute = false };
+            var start = new ProcessStartInfo("mono", typeof(Forms).Assembly.Location + " " + item) { UseShellExecute = false };
             using (var process = Process.Start(start))
             {
                 Assert.True(process.WaitForExit(30000));
