@@ -442,17 +442,25 @@ namespace Note
             if (comboBoxClassID.Items.Count > 0)
             {
                 NoteItem ni = new NoteItem();
-                // A parse failure in any of these lines throws before the save, so no entry is
-                // written.
-                ni.AddDate = DateTime.Parse(dateTimePickerForm.Text);
-                // Balance and amount are read back from their boxes, so they hold whatever those
-                // boxes show at click time.
-                ni.BalanceNumber = int.Parse(textBoxBalanceNumber.Text);
-                ni.ClassID = int.Parse(comboBoxClassID.SelectedValue.ToString());
-                ni.GetNumber = int.Parse(textBoxGetNumber.Text);
-                ni.Price = decimal.Parse(textBoxPrice.Text);
-                ni.SendNumber = int.Parse(textBoxSendNumber.Text);
-                ni.UnitPrice = decimal.Parse(textBoxUnitPrice.Text);
+                // A parse failure in any of these lines is reported as an input error before the
+                // save, so no entry is written.
+                try
+                {
+                    ni.AddDate = DateTime.Parse(dateTimePickerForm.Text);
+                    // Balance and amount are read back from their boxes, so they hold whatever those
+                    // boxes show at click time.
+                    ni.BalanceNumber = int.Parse(textBoxBalanceNumber.Text);
+                    ni.ClassID = int.Parse(comboBoxClassID.SelectedValue.ToString());
+                    ni.GetNumber = int.Parse(textBoxGetNumber.Text);
+                    ni.Price = decimal.Parse(textBoxPrice.Text);
+                    ni.SendNumber = int.Parse(textBoxSendNumber.Text);
+                    ni.UnitPrice = decimal.Parse(textBoxUnitPrice.Text);
+                }
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+                {
+                    MessageBox.Show("输入错误");
+                    return;
+                }
                 ni.Voucher = TextBoxVoucher.Text;
                 ni.Remark = textBoxRemark.Text;
                 DAL dal = new DAL();

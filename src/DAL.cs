@@ -23,7 +23,7 @@ namespace Note
         /// </summary>
         public DataSet GetAllClass() 
         {
-            OleDbConnection conn = GetOledbConn();
+            using OleDbConnection conn = GetOledbConn();
             conn.Open();
             OleDbCommand cmd = new OleDbCommand("Select * From [NoteClass] ORDER BY ID DESC", conn);
             OleDbDataAdapter adapter = new OleDbDataAdapter(cmd);
@@ -38,7 +38,7 @@ namespace Note
         /// <param name="ClassID">类ID</param>
         public DataSet GetClassItems(string ClassID)
         {
-            OleDbConnection conn = GetOledbConn();
+            using OleDbConnection conn = GetOledbConn();
             conn.Open();
             OleDbCommand cmd = new OleDbCommand("Select * From [NoteItem] Where ClassID = ? ORDER BY ID DESC", conn);
             int id;
@@ -56,7 +56,7 @@ namespace Note
         /// <param name="SqlWhere">查询条件</param>
         public DataSet SearchItem(string SqlWhere)
         {
-            OleDbConnection conn = GetOledbConn();
+            using OleDbConnection conn = GetOledbConn();
             conn.Open();
             OleDbCommand cmd = new OleDbCommand("Select * From [NoteItem] Where 1=1 " + SqlWhere + " ORDER BY ID DESC", conn);
             OleDbDataAdapter adapter = new OleDbDataAdapter(cmd);
@@ -71,7 +71,7 @@ namespace Note
         /// </summary>
         public void AddNoteItem(NoteItem model)
         {
-            OleDbConnection conn = GetOledbConn();
+            using OleDbConnection conn = GetOledbConn();
             conn.Open();
             StringBuilder strSql=new StringBuilder();
             strSql.Append("insert into NoteItem(");
@@ -83,7 +83,7 @@ namespace Note
             OleDbCommand cmd = new OleDbCommand(strSql.ToString(), conn);
             cmd.Parameters.AddWithValue("@Remark", "" + model.Remark);
             cmd.Parameters.AddWithValue("@ClassID", (object)model.ClassID ?? DBNull.Value);
-            cmd.Parameters.AddWithValue("@AddDate", "" + model.AddDate);
+            cmd.Parameters.AddWithValue("@AddDate", (object)model.AddDate ?? DBNull.Value);
             cmd.Parameters.AddWithValue("@Voucher", "" + model.Voucher);
             cmd.Parameters.AddWithValue("@GetNumber", (object)model.GetNumber ?? DBNull.Value);
             cmd.Parameters.AddWithValue("@SendNumber", (object)model.SendNumber ?? DBNull.Value);

@@ -261,12 +261,12 @@ namespace Note
 		}
 
 		private void buttonSearch_Click(object sender, System.EventArgs e) {
-			// The dates come first, without the time of day, written in the current culture's
-			// short date format between # marks.
+			// The dates come first, without the time of day, written month/day/year between # marks,
+			// the one order that a # date literal takes under any culture.
 			System.Text.StringBuilder strWhere=new System.Text.StringBuilder();
 
 			//日期和凭证
-			strWhere.Append(" And AddDate >=#"+dateTimePickerMin.Value.ToShortDateString()+"# And AddDate<=#"+dateTimePickerMax.Value.ToShortDateString()+"#");
+			strWhere.Append(" And AddDate >=#"+dateTimePickerMin.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)+"# And AddDate<=#"+dateTimePickerMax.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)+"#");
 
 			string balanceMin, balanceMax, priceMin, priceMax;
 			bool hasBalanceMin=TryGetNumber(textBoxBalanceNumberMin.Text, out balanceMin);

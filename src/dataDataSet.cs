@@ -42,7 +42,7 @@ namespace Note.dataDataSetTableAdapters
 
         public int Fill(DataTable dataTable)
         {
-            OleDbConnection conn = new DAL().GetOledbConn();
+            using OleDbConnection conn = new DAL().GetOledbConn();
             conn.Open();
             OleDbDataAdapter adapter = new OleDbDataAdapter(new OleDbCommand("Select * From [NoteClass]", conn));
             if (ClearBeforeFill)

@@ -114,6 +114,10 @@ namespace Note
             wbMain.Document.AttachEventHandler("onmousedown", Html_MouseDown);
             wbMain.Document.AttachEventHandler("ondblclick", Html_MouseDoubleClick);
 
+            // The previous page's chapter links are dropped, whether or not this page has any.
+            btnBack = null;
+            btnForward = null;
+
             // 去除广告
             if (wbMain.Document.GetElementById("block12") is not null)
             {
@@ -134,8 +138,6 @@ namespace Note
                 wbMain.Document.GetElementById("block114").OuterHtml = block114;
 
                 // 获取上章和下章按纽
-                btnBack = null;
-                btnForward = null;
                 foreach (HtmlElement link in alllink)
                 {
                     if (link.InnerText == "上章")

@@ -16,7 +16,7 @@ using System.Text.RegularExpressions;
 
 namespace System.Data.OleDb
 {
-    public class OleDbConnection
+    public class OleDbConnection : IDisposable
     {
         public string ConnectionString { get; set; }
 
@@ -36,6 +36,11 @@ namespace System.Data.OleDb
         internal void Save()
         {
             Database.WriteXml(DataSource, XmlWriteMode.WriteSchema);
+        }
+
+        public void Dispose()
+        {
+            Database = null;
         }
     }
 

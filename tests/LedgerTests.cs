@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -12,6 +13,7 @@ namespace Note.Tests
     public class LedgerTests : IDisposable
     {
         readonly string home = Environment.CurrentDirectory;
+        readonly CultureInfo culture = CultureInfo.CurrentCulture;
         readonly DAL dal = new DAL();
 
         public LedgerTests()
@@ -25,6 +27,7 @@ namespace Note.Tests
         public void Dispose()
         {
             Environment.CurrentDirectory = home;
+            CultureInfo.CurrentCulture = culture;
         }
 
         /// <summary>No dialog adds a ledger: they are added to data.mdb as the README says.</summary>
@@ -90,11 +93,21 @@ namespace Note.Tests
                 Assert.Equal(new[] { "你还没添加备查簿，请先添加一个备查簿，然后选择" }, Forms.AnsweringBoxes(Forms.Find<Button>(form, "buttonAdd").PerformClick));
                 Assert.Empty(Ids(dal.SearchItem("")));
             }
+            AddLedgers("原材料");
+            using (AddItemForm form = OpenAddItemForm())
+            {
+                Forms.AnsweringBoxes(() => Forms.Find<TextBox>(form, "textBoxUnitPrice").Text = "");
+                Assert.Equal(new[] { "输入错误" }, Forms.AnsweringBoxes(Forms.Find<Button>(form, "buttonAdd").PerformClick));
+                Assert.Empty(Ids(dal.SearchItem("")));
+            }
         }
 
-        [Fact]
-        public void L2_SearchReturnsJustTheRowsInsideTheDateBalanceAndAmountRanges()
+        [Theory]
+        [InlineData("en-US")]
+        [InlineData("en-GB")]
+        public void L2_SearchReturnsJustTheRowsInsideTheDateBalanceAndAmountRanges(string culture)
         {
+            CultureInfo.CurrentCulture = new CultureInfo(culture);
             DateTime day = new DateTime(2026, 3, 10);
             AddItem(1, day.AddDays(-1), 5, 50m);   // 1: before the range
             AddItem(1, day, 5, 50m);               // 2: inside
