@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace Note
 {
@@ -23,7 +22,7 @@ namespace Note
 
         // 移动窗口
         private const int WM_SYSCOMMAND = 0x112;
-        private const long SC_MOVE = 0xF010L;
+        private const int SC_MOVE = 0xF010;
         private const int WM_NCLBUTTONDOWN = 0xA1;
         private const int HTCAPTION = 2;
 
@@ -64,10 +63,9 @@ namespace Note
             if (Control.ModifierKeys == Keys.Alt)
             {
                 ReleaseCapture();
-                var WndHandler = Handle;
                 // With Alt held, the mouse capture is released and a move command is sent, so the
                 // window can be dragged even when it has no frame or toolbar.
-                SendMessage(WndHandler.ToInt32(), (int)WM_SYSCOMMAND, (int)SC_MOVE + HTCAPTION, 0);
+                SendMessage(Handle.ToInt32(), WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
             }
 
             // A right click anywhere on the page turns to the next chapter, when a "下章" link was
@@ -103,7 +101,7 @@ namespace Note
                 }
 
                 // 该判断必是，否则跨框架会执行
-                if (wbMain.Url.ToString() != e.Url.ToString() == true)
+                if (wbMain.Url.ToString() != e.Url.ToString())
                 {
                     return;
                 }
@@ -173,7 +171,7 @@ namespace Note
             wbMain.AllowWebBrowserDrop = false;
             // Places the window in the bottom-right corner of the primary screen's working area,
             // just above the taskbar.
-            Left = (Screen.PrimaryScreen.WorkingArea.Width - Width);
+            Left = Screen.PrimaryScreen.WorkingArea.Width - Width;
             Top = Screen.PrimaryScreen.WorkingArea.Height - Height;
             ChangeUserAgent("User-Agent: Mozilla/5.0 (Linux; U; Android 4.0.2; en-us; Galaxy Nexus Build/ICL53F) AppleWebKit/534.30 (KHTML, like Gecko) Version/4.0 Mobile Safari/534.30");
             wbMain.Navigate("http://b.easou.com/c/index.m??esid=YOUR_ESID");
@@ -191,7 +189,7 @@ namespace Note
             if (e.Button == MouseButtons.Left)
             {
                 ReleaseCapture();
-                SendMessage(Handle.ToInt32(), (int)WM_SYSCOMMAND, (int)SC_MOVE + HTCAPTION, 0);
+                SendMessage(Handle.ToInt32(), WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
             }
         }
 
@@ -325,7 +323,7 @@ namespace Note
                 FormBorderStyle = FormBorderStyle.Sizable;
             }
 
-            Height = Conversions.ToInteger(frmHeight);
+            Height = frmHeight;
         }
     }
 }
