@@ -53,7 +53,7 @@ namespace Note
             toolMain = new System.Windows.Forms.ToolStrip();
             toolHome = new System.Windows.Forms.ToolStripButton();
             toolBack = new System.Windows.Forms.ToolStripButton();
-            btntStaly = new System.Windows.Forms.ToolStripButton();
+            btnStyle = new System.Windows.Forms.ToolStripButton();
             btnClose = new System.Windows.Forms.ToolStripButton();
             wbMain = new System.Windows.Forms.WebBrowser();
             csExit.SuspendLayout();
@@ -75,7 +75,7 @@ namespace Note
             xtsExit.Size = new System.Drawing.Size(116, 22);
             xtsExit.Text = "退出(&X)";
             toolMain.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            toolMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { toolHome, toolBack, btntStaly, btnClose });
+            toolMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { toolHome, toolBack, btnStyle, btnClose });
             toolMain.Location = new System.Drawing.Point(0, 0);
             toolMain.Name = "toolMain";
             toolMain.Size = new System.Drawing.Size(325, 25);
@@ -92,12 +92,12 @@ namespace Note
             toolBack.Padding = new System.Windows.Forms.Padding(8, 0, 0, 0);
             toolBack.Size = new System.Drawing.Size(80, 22);
             toolBack.Text = "Back(&B)";
-            btntStaly.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            btntStaly.Image = (System.Drawing.Image)resources.GetObject("btntStaly.Image");
-            btntStaly.ImageTransparentColor = System.Drawing.Color.Magenta;
-            btntStaly.Name = "btntStaly";
-            btntStaly.Size = new System.Drawing.Size(69, 22);
-            btntStaly.Text = "标题栏(&F4)";
+            btnStyle.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            btnStyle.Image = (System.Drawing.Image)resources.GetObject("btnStyle.Image");
+            btnStyle.ImageTransparentColor = System.Drawing.Color.Magenta;
+            btnStyle.Name = "btnStyle";
+            btnStyle.Size = new System.Drawing.Size(69, 22);
+            btnStyle.Text = "标题栏(&F4)";
             btnClose.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             btnClose.Image = (System.Drawing.Image)resources.GetObject("btnClose.Image");
             btnClose.ImageTransparentColor = System.Drawing.Color.Magenta;
@@ -332,25 +332,25 @@ namespace Note
                 }
             }
         }
-        private System.Windows.Forms.ToolStripButton _btntStaly;
+        private System.Windows.Forms.ToolStripButton _btnStyle;
 
-        internal virtual System.Windows.Forms.ToolStripButton btntStaly
+        internal virtual System.Windows.Forms.ToolStripButton btnStyle
         {
             [DebuggerNonUserCode()]
-            get { return _btntStaly; }
+            get { return _btnStyle; }
             [MethodImpl(MethodImplOptions.Synchronized)]
             [DebuggerNonUserCode()]
             set
             {
-                if (_btntStaly != null)
+                if (_btnStyle != null)
                 {
-                    _btntStaly.Click -= btntStaly_Click;
+                    _btnStyle.Click -= btnStyle_Click;
                 }
 
-                _btntStaly = value;
-                if (_btntStaly != null)
+                _btnStyle = value;
+                if (_btnStyle != null)
                 {
-                    _btntStaly.Click += btntStaly_Click;
+                    _btnStyle.Click += btnStyle_Click;
                 }
             }
         }

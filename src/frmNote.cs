@@ -306,7 +306,7 @@ namespace Note
             }
         }
 
-        private void btntStaly_Click(object sender, EventArgs e)
+        private void btnStyle_Click(object sender, EventArgs e)
         {
             // Changing the border style resizes the window, so the height is saved first and
             // restored afterwards.

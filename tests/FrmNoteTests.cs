@@ -62,7 +62,7 @@ namespace Note.Tests
         public void R6_TitleBarToggleKeepsTheHeightAndThePageDoubleClickShowsTheToolbar()
         {
             int height = form.Height;
-            form.btntStaly.PerformClick();
+            form.btnStyle.PerformClick();
             Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
             Assert.False(form.toolMain.Visible);
             Assert.Equal(height, form.Height);
@@ -70,7 +70,7 @@ namespace Note.Tests
             Forms.Raise(form, "Html_MouseDoubleClick", form, EventArgs.Empty);
             Assert.True(form.toolMain.Visible);
 
-            form.btntStaly.PerformClick();
+            form.btnStyle.PerformClick();
             Assert.Equal(FormBorderStyle.Sizable, form.FormBorderStyle);
             Assert.Equal(height, form.Height);
         }
