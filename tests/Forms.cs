@@ -42,7 +42,7 @@ namespace Note.Tests
             return texts;
         }
 
-        /// <summary>Started by the R5 test: opens the reader window and clicks the named item.</summary>
+        /// <summary>Started by CloseAndExitEndTheProcess: opens the reader window and clicks the named item.</summary>
         static int Main(string[] args)
         {
             frmNote form = new frmNote();

@@ -35,7 +35,7 @@ namespace Note.Tests
         }
 
         [Fact]
-        public void R1_StartPlacesTheWindowBottomRightWithTheTrayIcon()
+        public void StartPlacesTheWindowBottomRightWithTheTrayIcon()
         {
             var area = Screen.PrimaryScreen.WorkingArea;
             Assert.Equal(area.Width - form.Width, form.Left);
@@ -48,7 +48,7 @@ namespace Note.Tests
         [Theory]
         [InlineData("btnClose")]
         [InlineData("xtsExit")]
-        public void R5_CloseAndExitEndTheProcess(string item)
+        public void CloseAndExitEndTheProcess(string item)
         {
             var start = new ProcessStartInfo("mono", typeof(Forms).Assembly.Location + " " + item) { UseShellExecute = false };
             using (var process = Process.Start(start))
@@ -59,7 +59,7 @@ namespace Note.Tests
         }
 
         [Fact]
-        public void R6_TitleBarToggleKeepsTheHeightAndThePageDoubleClickShowsTheToolbar()
+        public void TitleBarToggleKeepsTheHeightAndThePageDoubleClickShowsTheToolbar()
         {
             int height = form.Height;
             form.btnStyle.PerformClick();
@@ -76,13 +76,13 @@ namespace Note.Tests
         }
 
         [Fact]
-        public void R7_LeftButtonOnTheToolbarStartsAMove()
+        public void LeftButtonOnTheToolbarStartsAMove()
         {
             Forms.Raise(form.toolMain, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
         }
 
         [Fact]
-        public void R9_PageKeysChangeOpacityWithAFloorAndEscHides()
+        public void PageKeysChangeOpacityWithAFloorAndEscHides()
         {
             for (int i = 0; i < 12; i++)
                 PressOnPage(Keys.Z);
@@ -99,7 +99,7 @@ namespace Note.Tests
         }
 
         [Fact]
-        public void R3_R4_AddressBoxEnterAndTrayDoubleClickShowAndRestoreTheWindow()
+        public void AddressBoxEnterAndTrayDoubleClickShowAndRestoreTheWindow()
         {
             form.Visible = false;
             form.WindowState = FormWindowState.Minimized;
@@ -116,7 +116,7 @@ namespace Note.Tests
         }
 
         [Fact]
-        public void R10_LosingFocusHidesTheWindowAndPopUpsAreCancelled()
+        public void LosingFocusHidesTheWindowAndPopUpsAreCancelled()
         {
             var popUp = new System.ComponentModel.CancelEventArgs();
             Forms.Raise(form.wbMain, "OnNewWindow", popUp);

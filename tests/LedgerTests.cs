@@ -59,7 +59,7 @@ namespace Note.Tests
         }
 
         [Fact]
-        public void L1_AddItemFormComputesAndStoresTheEntryInTheChosenLedger()
+        public void AddItemFormComputesAndStoresTheEntryInTheChosenLedger()
         {
             AddLedgers("原材料", "库存商品");
             using (AddItemForm form = OpenAddItemForm())
@@ -82,7 +82,7 @@ namespace Note.Tests
         }
 
         [Fact]
-        public void L1_NonNumericInputIsRefusedAndWithoutALedgerNothingIsStored()
+        public void NonNumericInputIsRefusedAndWithoutALedgerNothingIsStored()
         {
             using (AddItemForm form = OpenAddItemForm())
             {
@@ -105,7 +105,7 @@ namespace Note.Tests
         [Theory]
         [InlineData("en-US")]
         [InlineData("en-GB")]
-        public void L2_SearchReturnsJustTheRowsInsideTheDateBalanceAndAmountRanges(string culture)
+        public void SearchReturnsJustTheRowsInsideTheDateBalanceAndAmountRanges(string culture)
         {
             CultureInfo.CurrentCulture = new CultureInfo(culture);
             DateTime day = new DateTime(2026, 3, 10);
@@ -130,7 +130,7 @@ namespace Note.Tests
         }
 
         [Fact]
-        public void L3_L4_LedgersAndOneLedgersEntriesComeNewestFirst()
+        public void LedgersAndOneLedgersEntriesComeNewestFirst()
         {
             AddLedgers("原材料", "库存商品");
             AddItem(1, DateTime.Today, 1, 1m);
